@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class SpeedController : MonoBehaviour
+{
+    public GameObject MerkezIzmir;
+
+    public RacingGameKit.RGKCar.RGKCar_Engine engine;
+
+    void Update()
+    {
+        // Speed needle angle is 1.3 * km/h - 50, so 100 km/h gives 80 degrees.
+        transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, 1.3f * engine.SpeedAsKM - 50);
+        // Rev needle scales with frame time: 3000 RPM at 0.02 s gives -48 degrees.
+        MerkezIzmir.transform.localEulerAngles = new Vector3(MerkezIzmir.transform.localEulerAngles.x, MerkezIzmir.transform.localEulerAngles.y, Time.deltaTime * 0.2f * engine.RPM - 60);
+    }
+
+}

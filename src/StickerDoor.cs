@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class StickerDoor : MonoBehaviour
+{
+    public SetMod menuModify;
+    // Use this for initialization
+    void Start()
+    {
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            var may = transform.GetChild(i);
+            // Per-pass copy; capturing i directly would hand every button the final loop value.
+            var secim = i;
+            var buttons = may.GetComponent<Button>();
+            buttons.onClick.AddListener(() =>
+            {
+                UserInterface.StickerIndex = secim;
+                menuModify.SetSticker();
+            });
+        }
+    }
+}
