@@ -29,7 +29,7 @@ public static class Extensions
     /// Returns a formatted string of time in 00:00:000.
     /// </summary>
     /// <param name="TimeValue">Time value as float.</param>
-    public static String FormatTime(float TimeValue, bool ShowFraction, float FractionDecimals)
+    public static String FormatTime(this float TimeValue, bool ShowFraction, float FractionDecimals)
     {
         string Formated = "00:00:00";
 

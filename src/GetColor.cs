@@ -1,12 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-[System.Serializable]
-public class ChangeColorObj
-{
-    public GameObject Object;
-    public int Index;
-}
 /// <summary>
 /// Applies the saved car colour and glass colour to meshes when the scene starts.
 /// </summary>

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-public delegate void MessageBoxEventHandler(GameObject gameObject, DialogResult btn);
+public delegate void MessageBoxEventHandler(object gameObject, DialogResult btn);
 
 public enum DialogResult
 {

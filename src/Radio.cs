@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
+public delegate void RadioEventHandler();
+
 /// <summary>
 /// Holds the track list, the current track and the scrolling title and status labels. It plays no
 /// audio itself.

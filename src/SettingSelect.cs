@@ -14,6 +14,11 @@ public class RaceType
 	public string LevelName;
 }
 
+public enum GameMode
+{
+	Race, Park, Acrobacy
+}
+
 public class SettingSelect : MonoBehaviour
 {
 	public static GameMode GameMode;
@@ -131,7 +136,7 @@ public class SettingSelect : MonoBehaviour
 			 "Bak siliyorum hepsini",
 			 MessageBoxButtons.YesNo,
 			 MessageBoxIcon.Information,
-			 Radio, Global);
+			 new Canvas[] { Radio, Global });
 		// Adds a new handler on every reset click, so pressing the button several times runs the
 		// Yes branch once per earlier click.
 		MessageBox.OnClick += (object o, DialogResult s) =>

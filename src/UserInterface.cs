@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 
+public delegate void UserInfoHandler();
+
 /// <summary>
 /// Each setting is read from and written straight to PlayerPrefs, so values persist between
 /// sessions. The defaults passed to the getters apply only while a key is unset.
