@@ -4,6 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -22,34 +23,36 @@ public abstract class GameTest
     }
 
     /// <summary>An object under parent; a Button gets its Image too.</summary>
-    protected static T Add<T>(string name = "o", Component parent = null) where T : Component
+    protected static T Add<T>(string name = "o", Object parent = null) where T : Component
     {
         var g = new GameObject(name);
-        if (parent != null) g.transform.parent = parent.transform;
+        if (parent != null) g.transform.parent = Of(parent);
         if (typeof(T) == typeof(Button)) g.AddComponent<Image>();
         return g.AddComponent<T>();
     }
 
-    protected static GameObject Obj(string name = "o", Component parent = null)
+    protected static GameObject Obj(string name = "o", Object parent = null)
     {
         var g = new GameObject(name);
-        if (parent != null) g.transform.parent = parent.transform;
+        if (parent != null) g.transform.parent = Of(parent);
         return g;
     }
 
     /// <summary>Sets a script's fields before it wakes, as a loaded scene does.</summary>
-    protected static T Scene<T>(Action<T> setup = null, string name = "o", Component parent = null) where T : Component
+    protected static T Scene<T>(Action<T> setup = null, string name = "o", Object parent = null) where T : Component
     {
         var g = new GameObject(name);
         g.SetActive(false);
-        if (parent != null) g.transform.parent = parent.transform;
+        if (parent != null) g.transform.parent = Of(parent);
         var t = g.AddComponent<T>();
         if (setup != null) setup(t);
         g.SetActive(true);
         return t;
     }
 
-    protected static Button[] Buttons(Component parent, int n)
+    static Transform Of(Object o) { return o is GameObject ? ((GameObject)o).transform : ((Component)o).transform; }
+
+    protected static Button[] Buttons(Object parent, int n)
     {
         return Enumerable.Range(0, n).Select(i => Add<Button>("b" + i, parent)).ToArray();
     }
@@ -59,5 +62,5 @@ public abstract class GameTest
         for (int i = 0; i < n; i++) Engine.Frame(dt);
     }
 
-    protected static void Click(Component c) { c.GetComponent<Button>().onClick.Invoke(); }
+    protected static void Click(Component c) { (c as Button ?? c.GetComponent<Button>()).onClick.Invoke(); }
 }
