@@ -186,8 +186,10 @@ namespace UnityEngine
         public float time { get; set; }
         public bool isPlaying { get; private set; }
 
+        /// <summary>Starts the clip from its beginning; a source that is already playing goes on.</summary>
         public void Play()
         {
+            if (isPlaying) return;
             time = 0;
             isPlaying = clip != null;
         }
