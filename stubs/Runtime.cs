@@ -153,7 +153,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public Material[] materials { get; set; } = { new Material() };
-        public Material material { get { return materials[0]; } set { materials[0] = value; } }
+        public Material material { get { return materials[0]; } }
     }
 
     public class MeshRenderer : Renderer { }
