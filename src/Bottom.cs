@@ -19,7 +19,7 @@ public class Bottom : MonoBehaviour
     {
         ModPanel.SetActive(false);
         RaceModeSelect.SetActive(false);
-        ModPanel.SetActive(false);
+        GameStart.SetActive(false);
         SettingPanel.GetComponent<SettingSelect>().Close();
     }
 

@@ -5,12 +5,11 @@ public class LevelController : MonoBehaviour {
     public Button PlayButton,ModifyButton;
     public static int SelectedLevel = 0;
 
-    /// <summary>
-    /// Listeners are added on every enable, so repeated enables stack duplicate handlers.
-    /// </summary>
     private void OnEnable()
     {
-        
+        // Listeners are set anew on every enable, so reopening the panel stacks no handlers.
+        PlayButton.onClick.RemoveAllListeners();
+        ModifyButton.onClick.RemoveAllListeners();
         PlayButton.onClick.AddListener(() => {
             // Raises the zero-based selection to the one-based number in the "Park" level names.
             SelectedLevel++;
@@ -39,6 +38,7 @@ public class LevelController : MonoBehaviour {
             int z = k++;
 
             Button transButton = t.GetComponent<Button>();
+            transButton.onClick.RemoveAllListeners();
             transButton.onClick.AddListener(() =>
             {
                 foreach (Transform t2 in transform)

@@ -39,6 +39,7 @@ public class ModeSelect : MonoBehaviour {
     {
         SettingSelect.GameMode = GameMode.Acrobacy;
         ActiveKoy.SetActive(true);
+        ActivePark.SetActive(false);
         this.gameObject.SetActive(false);
     }
 }

@@ -19,9 +19,8 @@ public class PanelGaming : MonoBehaviour {
 		}
 	}
 
-	void OnEnable () {
-		// Listeners are added on every enable, so reopening the panel stacks duplicate handlers on
-		// each button.
+	void Awake () {
+		// Listeners are added once; OnEnable only refreshes the bought state.
 		Modfy.onClick.AddListener(() => {
 			ApplicationManager.LoadLevel ("ModifyMain");
 		});
@@ -39,7 +38,9 @@ public class PanelGaming : MonoBehaviour {
 		OpenButton.onClick.AddListener (() => {
 			ApplicationManager.LoadLevel ("Koy");
 		});
+	}
 
+	void OnEnable () {
 		// The saved key marks the item as bought across sessions; buy controls stay hidden and
 		// Modfy is shown.
 		if (PlayerPrefs.HasKey ("PanelGaming0")) {

@@ -13,9 +13,8 @@ public class PanelSoruIsareti : MonoBehaviour {
 		} else {
 			BTNShare.image.color = Color.white;
 		}
-		// Key is month and day only, so the ad bonus is available once per calendar day, and the
-		// same date next year counts as claimed.
-		if (!PlayerPrefs.HasKey (System.DateTime.Now.Month + "," + System.DateTime.Now.Day)) {
+		// The key carries the date, so the ad bonus is available once per calendar day.
+		if (!PlayerPrefs.HasKey (System.DateTime.Now.Year + "," + System.DateTime.Now.Month + "," + System.DateTime.Now.Day)) {
 			BTNOpenAds.onClick.AddListener (OpenAds);
 		} else {
 			BTNOpenAds.image.color = Color.white;
@@ -38,7 +37,7 @@ public class PanelSoruIsareti : MonoBehaviour {
 	public void OpenAds () {
 		BTNOpenAds.onClick.RemoveAllListeners ();
 		Instantiate (FullInterst);
-		PlayerPrefs.SetString (System.DateTime.Now.Month + "," + System.DateTime.Now.Day,"TRUE");
+		PlayerPrefs.SetString (System.DateTime.Now.Year + "," + System.DateTime.Now.Month + "," + System.DateTime.Now.Day,"TRUE");
 		BTNOpenAds.image.color = Color.white;
 		UserInterface.Money += 50;
 	}

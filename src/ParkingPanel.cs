@@ -32,6 +32,11 @@ public class ParkingPanel : MonoBehaviour
     }
     void OnEnable()
     {
+        // Buying runs OnEnable again, so the listeners are set anew each time instead of stacking.
+        Close.onClick.RemoveAllListeners();
+        NotMoney.onClick.RemoveAllListeners();
+        Buy.onClick.RemoveAllListeners();
+        LikeOnFacebook.onClick.RemoveAllListeners();
         Close.onClick.AddListener(() => Kapat());
 
         NotMoney.onClick.AddListener(() =>

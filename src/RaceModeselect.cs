@@ -55,6 +55,7 @@ public class RaceModeselect : MonoBehaviour
             LevelImage.sprite = Levels[LevelIndex].Sprite;
             StaticLevelIndex = LevelIndex;
             LevelTypeName.text = Levels[LevelIndex].Name.ToUpper();
+            Index = index;
         }
     }
 

@@ -33,6 +33,8 @@ public class GarageTests : GameTest
         Assert.Equal(Color.red, levels.transform.GetChild(1).GetComponent<Image>().color);
         Assert.Equal(Color.white, levels.transform.GetChild(2).GetComponent<Image>().color);
         Assert.True(levels.PlayButton.gameObject.activeSelf && levels.ModifyButton.gameObject.activeSelf);
+        levels.gameObject.SetActive(false);
+        levels.gameObject.SetActive(true);
         Click(levels.PlayButton);
         Frames();
         Assert.Equal("Park2", Application.loadedLevelName);

@@ -28,7 +28,7 @@ public class MenuTests : GameTest
         Assert.True(modes.ActivePark.activeSelf && !modes.ActiveKoy.activeSelf && !modes.RaceModeSelect.activeSelf);
         modes.AkrobasiModu();
         Assert.Equal(GameMode.Acrobacy, SettingSelect.GameMode);
-        Assert.True(modes.ActiveKoy.activeSelf);
+        Assert.True(modes.ActiveKoy.activeSelf && !modes.ActivePark.activeSelf);
         modes.gameObject.SetActive(true);
         Frames();
         Engine.Press(KeyCode.Escape);
@@ -91,6 +91,7 @@ public class MenuTests : GameTest
         Assert.False(picker.NextI.gameObject.activeSelf);
         Click(picker.RightButton);
         Assert.Equal(0, picker.LevelIndex);
+        Assert.Equal("Sprint", picker.RaceTypeTextObj.text);
         picker.PreviousRaceType();
         Assert.Equal(2, picker.Index);
         picker.NextRaceType();
@@ -154,9 +155,9 @@ public class MenuTests : GameTest
         SettingSelect.Quality(2);
         Assert.Equal(2, UserInterface.Quality);
         Assert.Equal(4, QualitySettings.GetQualityLevel());
-        var bottom = Scene<Bottom>(b => { b.ModPanel = Obj(); b.RaceModeSelect = Obj(); b.SettingPanel = settings.gameObject; });
+        var bottom = Scene<Bottom>(b => { b.ModPanel = Obj(); b.RaceModeSelect = Obj(); b.GameStart = Obj(); b.SettingPanel = settings.gameObject; });
         bottom.ShowSettings();
-        Assert.False(settings.gameObject.activeSelf || bottom.ModPanel.activeSelf);
+        Assert.False(settings.gameObject.activeSelf || bottom.ModPanel.activeSelf || bottom.GameStart.activeSelf);
         bottom.ShowSettings();
 
         settings.Click_ResetAll();
@@ -205,8 +206,13 @@ public class MenuTests : GameTest
         Click(park.Buy);
         Assert.Equal(100, UserInterface.Money);
         Assert.True(park.IfISbuyPanel.activeSelf && !park.Buy.gameObject.activeSelf && !park.IfIsNotBuyPanel.activeSelf);
+        var urls = new List<string>();
+        Application.logMessageReceived += (text, trace, type) => urls.Add(text);
+        Click(park.LikeOnFacebook);
+        Assert.Single(urls);
 
         Click(map.OpenButton);
+        Assert.Single(Object.FindObjectsOfType<Transform>(), t => t.name == "LoadingInGame(Clone)");
         Frames();
         Assert.Equal("Koy", Application.loadedLevelName);
         Click(map.Modfy);
@@ -223,6 +229,7 @@ public class MenuTests : GameTest
         Frames();
         foreach (var b in new[] { bonus.BTNShare, bonus.BTNOpenAds, bonus.BTNLike, bonus.BTNShare, bonus.BTNOpenAds, bonus.BTNLike }) Click(b);
         Assert.Equal(240, UserInterface.Money);
+        Assert.True(PlayerPrefs.HasKey(System.DateTime.Now.ToString("yyyy,M,d")));
         Assert.NotNull(GameObject.Find("Interstitial(Clone)"));
         var later = Bonus();
         Frames();
