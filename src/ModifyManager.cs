@@ -30,15 +30,14 @@ public class ModifyManager : MonoBehaviour
 	void ButtonOnClickBasik()
 	{
 		OrjObject.transform.position = BasikPosition;
-		// Color takes 0 to 1 per channel, so values like 19 and 255 both count as full intensity.
-		BasikButton.GetComponent<Image>().color = new Color(19, 255, 0f, 1f);
+		BasikButton.GetComponent<Image>().color = new Color32(19, 255, 0, 255);
 		NormalButton.GetComponent<Image>().color = new Color(0, 0, 0, 1);
 	}
 
 	void ButtonOnClickNormal()
 	{
 		OrjObject.transform.position = OrjObjectPos;
-		NormalButton.GetComponent<Image>().color = new Color(19, 255, 0f, 1f);
+		NormalButton.GetComponent<Image>().color = new Color32(19, 255, 0, 255);
 		BasikButton.GetComponent<Image>().color = new Color(0, 0, 0, 1);
 	}
 

@@ -12,12 +12,13 @@ public class PausePanel : MonoBehaviour
     Canvas carCanvas;
 
     /// <summary>
-    /// Needs a scene object named "carCanvas". Find returns null otherwise, and GetComponent then
-    /// throws.
+    /// Needs a scene object named "carCanvas" and the radio kept from the menu (tag "Radio"). Find
+    /// returns null otherwise, and GetComponent then throws.
     /// </summary>
     void Start()
     {
         carCanvas = GameObject.Find("carCanvas").GetComponent<Canvas>();
+        radio = GameObject.FindWithTag("Radio").GetComponent<Canvas>();
 
         RestartB.onClick.AddListener(() => {
             // Time.timeScale is global and survives a scene load, so normal speed is restored

@@ -149,9 +149,10 @@ public class RadioManager : MonoBehaviour {
 
     void radio_OnRadioChanged()
     {
-        // The time goes back to 0 only when the clip actually changes.
+        // The time goes back to 0 only when the clip actually changes. A source already playing
+        // is not played again, since Play would start its clip over.
         if (AudioObject.GetComponent<AudioSource>().clip != Radio.CurrentTrack.Clip) AudioObject.GetComponent<AudioSource>().time = 0;
         AudioObject.GetComponent<AudioSource>().clip = Radio.CurrentTrack.Clip;
-        if (Radio.Enabled) AudioObject.GetComponent<AudioSource>().Play();
+        if (Radio.Enabled && !AudioObject.GetComponent<AudioSource>().isPlaying) AudioObject.GetComponent<AudioSource>().Play();
     }
 }

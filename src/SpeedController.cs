@@ -10,8 +10,8 @@ public class SpeedController : MonoBehaviour
     {
         // Speed needle angle is 1.3 * km/h - 50, so 100 km/h gives 80 degrees.
         transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, 1.3f * engine.SpeedAsKM - 50);
-        // Rev needle scales with frame time: 3000 RPM at 0.02 s gives -48 degrees.
-        MerkezIzmir.transform.localEulerAngles = new Vector3(MerkezIzmir.transform.localEulerAngles.x, MerkezIzmir.transform.localEulerAngles.y, Time.deltaTime * 0.2f * engine.RPM - 60);
+        // Rev needle angle is 0.02 * 0.2 * RPM - 60 on the fixed step, so 3000 RPM gives -48 degrees.
+        MerkezIzmir.transform.localEulerAngles = new Vector3(MerkezIzmir.transform.localEulerAngles.x, MerkezIzmir.transform.localEulerAngles.y, Time.fixedDeltaTime * 0.2f * engine.RPM - 60);
     }
 
 }

@@ -185,16 +185,22 @@ namespace UnityEngine
         public float volume { get; set; } = 1;
         public float time { get; set; }
         public bool isPlaying { get; private set; }
+        bool paused;
 
-        /// <summary>Starts the clip from its beginning; a source that is already playing goes on.</summary>
+        /// <summary>A paused source resumes at its time; a playing, stopped or ended one starts the clip at 0.</summary>
         public void Play()
         {
-            if (isPlaying) return;
-            time = 0;
+            if (!paused) time = 0;
+            paused = false;
             isPlaying = clip != null;
         }
 
-        public void Pause() { isPlaying = false; }
+        /// <summary>Pauses a playing source and keeps its time.</summary>
+        public void Pause()
+        {
+            paused |= isPlaying;
+            isPlaying = false;
+        }
 
         internal void Advance(float seconds)
         {

@@ -133,6 +133,7 @@ public class GarageTests : GameTest
         Assert.True(manager.AllObject[0].activeSelf && !manager.AllObject[9].activeSelf);
         Click(manager.BasikButton);
         Assert.Equal(-1, manager.OrjObject.transform.position.y);
+        Assert.Equal(19 / 255f, manager.BasikButton.GetComponent<Image>().color.r, 3);
         Click(manager.NormalButton);
         Assert.Equal(0, manager.OrjObject.transform.position.y);
         camera.Index = 11;

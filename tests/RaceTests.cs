@@ -48,8 +48,10 @@ public class RaceTests : GameTest
         manager.Stop();
         Assert.Equal(2, source.time, 3);
         Assert.True(source.isPlaying);
+        manager.Stop();
         manager.PreviousTrack();
         Assert.Equal("Şarkı 2", radio.RadioText.text);
+        Assert.True(source.isPlaying && source.time == 0);
         manager.NextTrack();
         Assert.Equal(0, radio.Index);
         manager.ReverseList();
@@ -111,12 +113,15 @@ public class RaceTests : GameTest
         Assert.True(race.PauseMenu.activeSelf);
 
         Add<Canvas>("carCanvas");
+        var radio = Add<Canvas>("Radio");
+        radio.gameObject.tag = "Radio";
         var pause = Scene<PausePanel>(p => { p.ContinueB = Add<Button>(); p.ReturntheMenuB = Add<Button>(); p.ModifyB = Add<Button>(); p.RestartB = Add<Button>(); });
         Frames();
         Click(pause.ContinueB);
         Assert.Equal(1, Time.timeScale);
         Assert.False(pause.gameObject.activeSelf);
         Click(pause.ReturntheMenuB);
+        Assert.True(radio.enabled);
         Click(Object.FindObjectOfType<MessageBoxInitializer>().MB_NoObject.transform);
         Frames();
         Assert.Equal("Pist", Application.loadedLevelName);
@@ -164,6 +169,8 @@ public class RaceTests : GameTest
         Assert.Equal(new[] { "2/3", "1/4", "01.15", "88 KM/S" }, new[] { bar.LapText.text, bar.RaceText.text, bar.TimeText.text, bar.KmsText.text });
         Assert.True(bar.RightPanel.activeSelf && !bar.LeftPanel.activeSelf);
         Assert.Equal(80, speed.transform.localEulerAngles.z, 3);
+        Assert.Equal(-48, speed.MerkezIzmir.transform.localEulerAngles.z, 3);
+        Frames(1, 0.04f);
         Assert.Equal(-48, speed.MerkezIzmir.transform.localEulerAngles.z, 3);
         Assert.Equal(-55, hand.Direksiyon.transform.localEulerAngles.y, 3);
     }
