@@ -72,10 +72,14 @@ public class BeginControl : MonoBehaviour
 
     void Update()
     {
+#if UNITY_EDITOR
+        // A testing shortcut of the editor alone: shipped builds neither erase the saved values
+        // nor grant money on A.
         if (Input.GetKeyDown(KeyCode.A))        
         {
             PlayerPrefs.DeleteAll();
             UserInterface.Money += 2500;
         }
+#endif
     }
 }

@@ -5,9 +5,11 @@ public class IconFirstSelect : MonoBehaviour {
     public InputField FieldText;
     void Awake()
     {
-        // Skips this screen once the first login is done.
+        // Skips this screen once the first login is done. Disabled, it never runs Start, so the
+        // static event gets no handler of the screen that is left.
         if (!UserInterface.FirstLogin)
         {
+            enabled = false;
             UserInterface.OnIconChanged -= UserInterface_OnIconChanged;
             ApplicationManager.LoadLevel(Levels.FirstOpen);
         }

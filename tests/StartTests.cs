@@ -42,12 +42,13 @@ public class StartTests : GameTest
         NameScreen();
         Frames();
         Assert.Equal("FirstOpen", Application.loadedLevelName);
+        UserInterface.IconIndex = 1;
 
         var sprites = new[] { new Sprite(), new Sprite(), new Sprite() };
         var icon = Add<SpriteRenderer>();
         Scene<MenuManager>(m => { m.IconSelect = Add<IconSelect>(); m.IconSelect.sprites = sprites; m.Icons = new[] { icon }; });
         Frames();
-        Assert.Same(sprites[2], icon.sprite);
+        Assert.Same(sprites[1], icon.sprite);
     }
 
     BeginControl Splash()
@@ -73,6 +74,8 @@ public class StartTests : GameTest
         Click(splash.Point);
         Assert.Equal(2, urls.Count(u => u.StartsWith("OpenURL https://")));
         Click(splash.Hate);
+        Engine.Press(KeyCode.A);
+        Frames();
         Assert.Equal(0, PlayerPrefs.GetInt("ShowUp", 1));
         Assert.Equal(new Color(150f / 255f, 150f / 255f, 150f / 255f, 1), splash.Hate.image.color);
         Click(splash.StartGame);
