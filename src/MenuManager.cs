@@ -19,6 +19,12 @@ public class MenuManager : MonoBehaviour
 		UserInterface.OnIconChanged -= UserInterface_OnIconChanged;
 	}
 
+	void OnDestroy()
+	{
+		// A menu left by any other way than LoadedLevel releases the handler too.
+		LoadedLevel();
+	}
+
 	void UserInterface_OnIconChanged ()
 	{
 		foreach(SpriteRenderer image in Icons) image.sprite = IconSelect.sprites[UserInterface.IconIndex];

@@ -134,9 +134,9 @@ public static class MessageBox
             if(onClick!=null)
                 onClick(initializer.MB_AbortObject, DialogResult.Abort);
 
-            // This handler re-enables every captured canvas without checking without.
             foreach (Canvas cv in otherCanvas)
             {
+                if (without == null || !without.Contains(cv))
                     cv.enabled = true;
             }
 

@@ -191,6 +191,12 @@ public class SettingSelect : MonoBehaviour
 		QualitySettings.SetQualityLevel(n);
 	}
 
+	void OnDestroy()
+	{
+		// An unloaded panel leaves no handler on the static event.
+		UserInterface.OnIconChanged -= UserInterface_OnIconChanged;
+	}
+
 	public void Close()
 	{
 		gameObject.SetActive(!gameObject.activeSelf);

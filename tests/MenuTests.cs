@@ -159,6 +159,9 @@ public class MenuTests : GameTest
         bottom.ShowSettings();
         Assert.False(settings.gameObject.activeSelf || bottom.ModPanel.activeSelf || bottom.GameStart.activeSelf);
         bottom.ShowSettings();
+        var earlier = Object.Instantiate(settings.gameObject);
+        Frames();
+        Object.Destroy(earlier);
 
         settings.Click_ResetAll();
         Click(Object.FindObjectOfType<MessageBoxInitializer>().MB_NoObject.transform);
@@ -169,6 +172,7 @@ public class MenuTests : GameTest
         Assert.False(PlayerPrefs.HasKey("Username"));
         Frames();
         Assert.Equal(0, Application.loadedLevel);
+        UserInterface.IconIndex = 1;
     }
 
     [Fact]
