@@ -44,7 +44,7 @@ public static class Extensions
             float value1 = TSpan.Minutes;
             float value2 = TSpan.Seconds;
             // Hundredths of the value, so 75.25 gives about 25. Values of 99 and up become 0 so
-            // the two-digit field never rounds to 100.
+            // the two-digit field never rounds to 100. One decimal shows the tenths digit alone.
             float value3 = (TimeValue * 100) % 100;
 
             if (value3 >= 99)
@@ -55,11 +55,11 @@ public static class Extensions
                 if (FractionDecimals == 2)
                     Formated = String.Format("{0:00}:{1:00}.{2:00}", value1, value2, value3);
                 else
-                    Formated = String.Format("{0:00}:{1:00}.{2:0}", value1, value2, value3);
+                    Formated = String.Format("{0:00}:{1:00}.{2:0}", value1, value2, (int)Math.Round(value3) / 10);
             }
             else
             {
-                Formated = String.Format("{0:00}.{1:00}", value1, value2);
+                Formated = String.Format("{0:00}:{1:00}", value1, value2);
             }
         }
         return Formated;

@@ -88,7 +88,8 @@ public class CoreTests : GameTest
         Assert.Equal(0, 4.ClampValue(0, 3));
         Assert.Equal(2, 2.ClampValue(0, 3));
         Assert.Equal("01:15.25", 75.25f.FormatTime(true, 2));
-        Assert.Equal("01.15", 75.25f.FormatTime(false, 2));
+        Assert.Equal("01:15", 75.25f.FormatTime(false, 2));
+        Assert.Equal("01:15.2", 75.25f.FormatTime(true, 1));
         Assert.Equal("00:00:00", 0f.FormatTime(true, 2));
         Assert.Equal("00:00", (-3f).FormatTime(false, 2));
     }

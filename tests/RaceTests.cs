@@ -166,7 +166,7 @@ public class RaceTests : GameTest
         wheel.steering = 1;
         var hand = Scene<HandController>(h => { h.Direksiyon = Obj(); h.Tekerlek = Obj("t", wheel); });
         Frames();
-        Assert.Equal(new[] { "2/3", "1/4", "01.15", "88 KM/S" }, new[] { bar.LapText.text, bar.RaceText.text, bar.TimeText.text, bar.KmsText.text });
+        Assert.Equal(new[] { "2/3", "1/4", "01:15", "88 KM/S" }, new[] { bar.LapText.text, bar.RaceText.text, bar.TimeText.text, bar.KmsText.text });
         Assert.True(bar.RightPanel.activeSelf && !bar.LeftPanel.activeSelf);
         Assert.Equal(80, speed.transform.localEulerAngles.z, 3);
         Assert.Equal(-48, speed.MerkezIzmir.transform.localEulerAngles.z, 3);
