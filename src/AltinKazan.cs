@@ -27,9 +27,10 @@ public class AltinKazan : MonoBehaviour
 
         if (Vector3.Distance(Player.transform.position, transform.position) < Distance)
         {
-            // Destroying right after paying means each coin pays 3 only once.
+            // Destroying right after paying means each coin pays 3 only once. The sound plays from
+            // its own object, so it goes on after the coin is gone.
             UserInterface.Money += 3;
-            audio.Play();
+            AudioSource.PlayClipAtPoint(audio.clip, transform.position);
             Destroy(gameObject);
         }
     }

@@ -185,7 +185,18 @@ namespace UnityEngine
         public float volume { get; set; } = 1;
         public float time { get; set; }
         public bool isPlaying { get; private set; }
-        bool paused;
+        bool paused, oneShot;
+
+        /// <summary>Plays the clip from a new object at the position, destroyed once the clip has ended.</summary>
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            var go = new GameObject("One shot audio");
+            go.transform.position = position;
+            var source = go.AddComponent<AudioSource>();
+            source.clip = clip;
+            source.oneShot = true;
+            source.Play();
+        }
 
         /// <summary>A paused source resumes at its time; a playing, stopped or ended one starts the clip at 0.</summary>
         public void Play()
@@ -209,6 +220,7 @@ namespace UnityEngine
             if (time < clip.length) return;
             time = 0;
             isPlaying = false;
+            if (oneShot) Destroy(gameObject);
         }
     }
 

@@ -29,7 +29,8 @@ public class CoreTests : GameTest
         player.tag = "Player";
         player.transform.position = new Vector3(5, 0, 0);
         Random.InitState(seed);
-        var coin = Scene<AltinKazan>(c => { c.Distance = 2; c.gameObject.AddComponent<AudioSource>(); });
+        var clip = AudioClip.Create("altin", 44100, 1, 44100, false);
+        var coin = Scene<AltinKazan>(c => { c.Distance = 2; c.gameObject.AddComponent<AudioSource>().clip = clip; });
         Frames();
         Assert.Equal(kept, (bool)coin);
         Assert.Equal(100, UserInterface.Money);
@@ -37,6 +38,7 @@ public class CoreTests : GameTest
         Frames(2);
         Assert.Equal(kept ? 103 : 100, UserInterface.Money);
         Assert.False(coin);
+        Assert.Equal(kept, Object.FindObjectsOfType<AudioSource>().Any(s => s.isPlaying && s.clip == clip));
     }
 
     [Fact]
