@@ -28,6 +28,7 @@ public class AnimationCameraController : MonoBehaviour {
         oneTime = false;
 
         // Hide every canvas that was active and remember it, so only those are restored later.
+        Addable.Clear();
         foreach (var item in EnabledCanvas)
         {
             if (item.gameObject.activeSelf == true)

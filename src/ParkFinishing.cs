@@ -23,7 +23,7 @@ public class ParkFinishing : MonoBehaviour {
 		if (Star3.GetComponent<Image> ().fillAmount < 0.01f) {
 			if(Star2.GetComponent<Image> ().fillAmount < 0.01f) {
 				SetPrice(4);
-				ThisStar1.SetActive(false);
+				ThisStar3.SetActive(false);
 				ThisStar2.SetActive(false);
 				getStar = 1;
 			} else {

@@ -63,6 +63,8 @@ public class Radio
         radioRectTransform = RadioText.GetComponent<RectTransform>();
         Enabled = true;
         RadioStatus = "Şimdi Çalıyor";
+        // Removed first, so a resume adds the label handler once only.
+        OnRadioChanged -= Radio_OnRadioChanged;
         OnRadioChanged += Radio_OnRadioChanged;
         // Raising the event here refreshes both labels before OpenTrack runs.
         if (OnRadioChanged != null)

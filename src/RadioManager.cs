@@ -26,6 +26,8 @@ public class RadioManager : MonoBehaviour {
         // When a clip ends while the radio is on, it moves to the next track.
         Radio.Move();
         if (!source.isPlaying && Radio.Enabled) Radio.NextTrack();
+        // With one track the clip stays the same and no change is raised, so it starts again here.
+        if (!source.isPlaying && Radio.Enabled) source.Play();
     }
 
     void OnLevelWasLoaded(int level)
