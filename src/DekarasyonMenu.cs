@@ -24,6 +24,7 @@ public class DekarasyonMenu : MonoBehaviour {
             var button = Dekarasyon[i].GetComponent<UnityEngine.UI.Button>();
             // Each child's index is stored in its name and parsed back inside the click handler.
             button.gameObject.name = i.ToString();
+            button.onClick.RemoveAllListeners();
             button.onClick.AddListener(()=> {
                 int ID = int.Parse(button.gameObject.name);
 

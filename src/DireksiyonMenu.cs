@@ -44,6 +44,7 @@ public class DireksiyonMenu : MonoBehaviour
             Button button = Kilif[i].GetComponent<Button>();
             // The button's name holds its index, and the click handler parses it back.
             button.gameObject.name = i.ToString();
+            button.onClick.RemoveAllListeners();
             button.onClick.AddListener(() => {
                 int index = int.Parse(button.gameObject.name);
                 Kiliflar.ToList().ForEach(t => t.SetActive(false));
@@ -61,6 +62,7 @@ public class DireksiyonMenu : MonoBehaviour
             // Names 3-5 are shifted back by 3 to index Direksiyonlar, so the saved Direksiyon
             // value is 0-2.
             button.gameObject.name = (i + 3).ToString();
+            button.onClick.RemoveAllListeners();
             button.onClick.AddListener(() => {
                 int index = int.Parse(button.gameObject.name);
                 Direksiyonlar.ToList().ForEach(t => t.SetActive(false));

@@ -20,6 +20,7 @@ public class ExhaustMenu : MonoBehaviour
             // The child is renamed to its index, and the click handler reads the index back from
             // the name.
             ht.gameObject.name = i.ToString();
+            ht.onClick.RemoveAllListeners();
             ht.onClick.AddListener(() =>
             {
                 int s = int.Parse(ht.gameObject.name);

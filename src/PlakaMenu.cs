@@ -21,6 +21,7 @@ public class PlakaMenu : MonoBehaviour
             var button = Plaka[i].GetComponent<UnityEngine.UI.Button>();
             button.gameObject.name = i.ToString();
 
+            button.onClick.RemoveAllListeners();
             button.onClick.AddListener(() =>
             {
                 // The index comes from the name set above, because every closure shares the loop

@@ -30,6 +30,8 @@ public class SetAracRengi : MonoBehaviour
         {
             // A per-iteration copy, so each button keeps its own colour index.
             var index = x;
+            // Set anew on each enable, so a reopened panel runs each click once.
+            transform.GetChild(x).GetComponent<Button>().onClick.RemoveAllListeners();
             transform.GetChild(x).GetComponent<Button>().onClick.AddListener(delegate
             {
                 UserInterface.CarColor = index;

@@ -31,6 +31,7 @@ public class SpoilerMenu : MonoBehaviour
             // The click handler parses this name back as the index, so don't rename it.
             buttons.gameObject.name = i.ToString();
 
+            buttons.onClick.RemoveAllListeners();
             buttons.onClick.AddListener(delegate
             {
                 var index = int.Parse(buttons.gameObject.name);

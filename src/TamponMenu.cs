@@ -20,6 +20,7 @@ public class TamponMenu : MonoBehaviour
             var button = Tampon[i].GetComponent<UnityEngine.UI.Button>();
             button.gameObject.name = i.ToString();
 
+            button.onClick.RemoveAllListeners();
             button.onClick.AddListener(() =>
             {
                 // The index comes from the button name because all closures share the loop

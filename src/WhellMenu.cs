@@ -24,6 +24,7 @@ public class WhellMenu : MonoBehaviour
             Button b = AllObject[x].GetComponent<Button>();
             // The button's name holds its index so the click handler can read it back.
             b.gameObject.name = x.ToString();
+            b.onClick.RemoveAllListeners();
             b.onClick.AddListener(delegate
             {
                 PlayerPrefs.SetInt("Whells", int.Parse(b.gameObject.name));

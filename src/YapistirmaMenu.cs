@@ -18,6 +18,7 @@ public class YapistirmaMenu : MonoBehaviour
             var Button = Yapistirmalar[x].GetComponent<Button>();
             // The name stores the child index that the click handler parses back.
             Button.gameObject.name = x.ToString();
+            Button.onClick.RemoveAllListeners();
             Button.onClick.AddListener(delegate
             {
                 // The index must be within Enableds.
