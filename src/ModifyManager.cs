@@ -1,7 +1,5 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Object = UnityEngine.Object;
 
 public class ModifyManager : MonoBehaviour
 {
@@ -83,7 +81,7 @@ public class ModifyManager : MonoBehaviour
 		}
 	}
 
-	public void Show(Int32 i)
+	public void Show(int i)
 	{
 		if (previousObject != null)
 		{

@@ -1,20 +1,14 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Object = UnityEngine.Object;
 
 public class ModifyMenuManager : MonoBehaviour
 {
 	private ModifyManager MFM;
-	public Int32 ChildCount = 9;
+	public int ChildCount = 9;
 
 	void Start()
 	{
-		GameObject canvas = null;
-		if (GameObject.Find("Canvas") != null)
-		{
-			canvas = GameObject.Find("Canvas");
-		}
+		GameObject canvas = GameObject.Find("Canvas");
 		if (canvas == null)
 		{
 			return;

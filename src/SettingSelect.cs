@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using Object = UnityEngine.Object;
-using Random = UnityEngine.Random;
 
 [Serializable]
 public class RaceType
@@ -157,7 +155,7 @@ public class SettingSelect : MonoBehaviour
 		 };
 	}
 
-	public void Controller(Int32 n)
+	public void Controller(int n)
 	{
 		UserInterface.Controller = n;
 		// Marks every controller option as unselected first, then the chosen child alone is
@@ -175,7 +173,7 @@ public class SettingSelect : MonoBehaviour
 	/// Stores the menu choice but maps it to a project quality level: 0 stays 0, 1 becomes 2, 2
 	/// becomes 4.
 	/// </summary>
-	public static void Quality(Int32 n)
+	public static void Quality(int n)
 	{
 		UserInterface.Quality = n;
 		// The check for 2 runs before the check for 1, so a remapped value is never remapped a
