@@ -53,7 +53,7 @@ public class CameraManager : MonoBehaviour
 	public void CamClicked()
     {
         // From camera 0 jump to 2, skipping 1, which Reverse uses.
-        if (Index + 1 == 1)
+        if (Index == 0)
         {
             Index += 2;
             return;

@@ -33,9 +33,7 @@ public class Olog
 	static System.Collections.Generic.List<object> LogList  = new System.Collections.Generic.List<object>();
 	public static Olog Logger(object t)
 	{
-		Olog _log = new Olog();
-		_log =  _log.Log(t);
-		return _log;
+		return new Olog().Log(t);
 	} 
 	public Olog Log(object s)
 	{

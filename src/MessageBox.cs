@@ -62,7 +62,7 @@ public static class MessageBox
         // not in this list and stays enabled.
         Canvas[] otherCanvas = GameObject.FindObjectsOfType<Canvas>();
 
-        GameObject gm = GameObject.Instantiate(Setting.MessageObject) as GameObject;
+        GameObject gm = GameObject.Instantiate(Setting.MessageObject);
         var initializer = gm.GetComponent<MessageBoxInitializer>();
         // The prefab root must carry a MessageBoxInitializer. Without it, no canvas is hidden and
         // no button is wired.

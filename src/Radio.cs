@@ -33,8 +33,7 @@ public class Radio
             // Setting the current track again does nothing, so the title keeps its scroll
             // position.
             if (index == value) return;
-            var _index = value.ClampValue(0, Musics.Count - 1);
-            index = _index;
+            index = value.ClampValue(0, Musics.Count - 1);
             OpenTrack();
             radioRectTransform.anchoredPosition = new Vector2(0, 0);
         }

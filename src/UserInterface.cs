@@ -221,14 +221,13 @@ public static class UserInterface
         // Reverse of GetColor. A colour not in that list is stored as 0, which reads back as red.
         set
         {
-            var _color = value;
             int index = 0;
-            if (_color == Color.red) index = 0;
-            else if (_color == Color.yellow) index = 1;
-            else if (_color == Color.blue) index = 2;
-            else if (_color == Color.white) index = 3;
-            else if (_color == Color.green) index = 4;
-            else if (_color == Color.black) index = 5;
+            if (value == Color.red) index = 0;
+            else if (value == Color.yellow) index = 1;
+            else if (value == Color.blue) index = 2;
+            else if (value == Color.white) index = 3;
+            else if (value == Color.green) index = 4;
+            else if (value == Color.black) index = 5;
             PlayerPrefs.SetInt("GlassColor", index);
         }
     }
@@ -252,9 +251,9 @@ public static class UserInterface
         get
         {
             // Any stored value other than 1 reads as false.
-            return (PlayerPrefs.GetInt("CharacterSound", 1) == 1) ? true : false;
+            return PlayerPrefs.GetInt("CharacterSound", 1) == 1;
         }
-        set { PlayerPrefs.SetInt("CharacterSound", (value == true) ? 1 : 0); }
+        set { PlayerPrefs.SetInt("CharacterSound", value ? 1 : 0); }
     }
 
 
