@@ -16,17 +16,17 @@ public class ExhaustMenu : MonoBehaviour
         for (int i = 0; i < transform.childCount; i++)
         {
             Exhaust[i] = transform.GetChild(i).gameObject;
-            Button ht = Exhaust[i].GetComponent<Button>();
+            Button button = Exhaust[i].GetComponent<Button>();
             // The child is renamed to its index, and the click handler reads the index back from
             // the name.
-            ht.gameObject.name = i.ToString();
-            ht.onClick.RemoveAllListeners();
-            ht.onClick.AddListener(() =>
+            button.gameObject.name = i.ToString();
+            button.onClick.RemoveAllListeners();
+            button.onClick.AddListener(() =>
             {
-                int s = int.Parse(ht.gameObject.name);
+                int index = int.Parse(button.gameObject.name);
                 Enableds.ToList().ForEach(t => { t.SetActive(false); });
-                Enableds[s].SetActive(true);
-                PlayerPrefs.SetInt("Exhaust", s);
+                Enableds[index].SetActive(true);
+                PlayerPrefs.SetInt("Exhaust", index);
             });
         }
     }

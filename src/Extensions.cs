@@ -41,25 +41,25 @@ public static class Extensions
         {
             TimeSpan TSpan = TimeSpan.FromSeconds(TimeValue);
             // Minutes wraps at 60, so hours are never shown.
-            float value1 = TSpan.Minutes;
-            float value2 = TSpan.Seconds;
+            float minutes = TSpan.Minutes;
+            float seconds = TSpan.Seconds;
             // Hundredths of the value, so 75.25 gives about 25. Values of 99 and up become 0 so
             // the two-digit field never rounds to 100. One decimal shows the tenths digit alone.
-            float value3 = (TimeValue * 100) % 100;
+            float hundredths = (TimeValue * 100) % 100;
 
-            if (value3 >= 99)
-                value3 = 0;
+            if (hundredths >= 99)
+                hundredths = 0;
 
             if (ShowFraction)
             {
                 if (FractionDecimals == 2)
-                    Formated = String.Format("{0:00}:{1:00}.{2:00}", value1, value2, value3);
+                    Formated = String.Format("{0:00}:{1:00}.{2:00}", minutes, seconds, hundredths);
                 else
-                    Formated = String.Format("{0:00}:{1:00}.{2:0}", value1, value2, (int)Math.Round(value3) / 10);
+                    Formated = String.Format("{0:00}:{1:00}.{2:0}", minutes, seconds, (int)Math.Round(hundredths) / 10);
             }
             else
             {
-                Formated = String.Format("{0:00}:{1:00}", value1, value2);
+                Formated = String.Format("{0:00}:{1:00}", minutes, seconds);
             }
         }
         return Formated;

@@ -16,7 +16,7 @@ public class Radio
 
     public int RadioTextSpeed = 5;
     RectTransform radioRectTransform;
-    int idenfier;
+    int moveCount;
     int index;
 
     public string RadioStatus;
@@ -75,10 +75,10 @@ public class Radio
     {
         // Every 600 calls the scroll direction flips, so the title swings back and forth. The
         // distance covered depends on frame time.
-        idenfier++;
-        if (idenfier > 600)
+        moveCount++;
+        if (moveCount > 600)
         {
-            idenfier = 0;
+            moveCount = 0;
             RadioTextSpeed *= -1;
         }
         radioRectTransform.anchoredPosition += new Vector2(RadioTextSpeed * Time.deltaTime, 0);
@@ -88,7 +88,7 @@ public class Radio
     {
         RadioStatusText.text = RadioStatus;
         RadioText.text = NowPlay.Name;
-        idenfier = 0;
+        moveCount = 0;
         // A change while playing always makes the scroll move the positive way again. After Stop
         // the current direction is kept.
         if (Enabled && RadioTextSpeed < 0) RadioTextSpeed *= -1;

@@ -27,14 +27,14 @@ public class SpoilerMenu : MonoBehaviour
         for (int i = 0; transform.childCount > i; i++)
         {
             Spoilers[i] = transform.GetChild(i).gameObject;
-            var buttons = Spoilers[i].GetComponent<Button>();
+            var button = Spoilers[i].GetComponent<Button>();
             // The click handler parses this name back as the index, so don't rename it.
-            buttons.gameObject.name = i.ToString();
+            button.gameObject.name = i.ToString();
 
-            buttons.onClick.RemoveAllListeners();
-            buttons.onClick.AddListener(delegate
+            button.onClick.RemoveAllListeners();
+            button.onClick.AddListener(delegate
             {
-                var index = int.Parse(buttons.gameObject.name);
+                var index = int.Parse(button.gameObject.name);
                 Enableds.ToList().ForEach(t => t.SetActive(false));
                 Enableds[index].SetActive(true);
 

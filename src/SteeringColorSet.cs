@@ -10,10 +10,10 @@ public class SteeringColorSet : MonoBehaviour
         for (int i = 0; i < transform.childCount; i++)
         {
             // Copy per pass so each button keeps its own index instead of the final loop value.
-            int kk = i;
-            var may = transform.GetChild(kk);
-            var buttons = may.GetComponent<Button>();
-            buttons.onClick.AddListener(() => SetColor(kk));
+            int index = i;
+            var child = transform.GetChild(index);
+            var button = child.GetComponent<Button>();
+            button.onClick.AddListener(() => SetColor(index));
         }
     }
 

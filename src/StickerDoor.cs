@@ -8,11 +8,11 @@ public class StickerDoor : MonoBehaviour
     {
         for (int i = 0; i < transform.childCount; i++)
         {
-            var may = transform.GetChild(i);
+            var child = transform.GetChild(i);
             // Per-pass copy; capturing i directly would hand every button the final loop value.
             var secim = i;
-            var buttons = may.GetComponent<Button>();
-            buttons.onClick.AddListener(() =>
+            var button = child.GetComponent<Button>();
+            button.onClick.AddListener(() =>
             {
                 UserInterface.StickerIndex = secim;
                 menuModify.SetSticker();

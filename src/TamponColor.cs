@@ -8,11 +8,11 @@ public class TamponColor : MonoBehaviour
     {
         for (int i = 0; i < transform.childCount; i++)
         {
-            var may = transform.GetChild(i);
-            var buttons = may.GetComponent<Button>();
+            var child = transform.GetChild(i);
+            var button = child.GetComponent<Button>();
             // Fresh copy each pass so each button sets its own colour index.
             var j = i;
-            buttons.onClick.AddListener(() =>
+            button.onClick.AddListener(() =>
             {
                 UserInterface.TamponColor = j;
                 setMod.SetTampon();

@@ -8,11 +8,11 @@ public class WhellColor : MonoBehaviour
     {
         for (int i = 0; i < transform.childCount; i++)
         {
-            var may = transform.GetChild(i);
-            var buttons = may.GetComponent<Button>();
+            var child = transform.GetChild(i);
+            var button = child.GetComponent<Button>();
             // Copied per pass so the lambda keeps this button's own index.
             var j = i;
-            buttons.onClick.AddListener(() =>
+            button.onClick.AddListener(() =>
             {
                 UserInterface.WheelsColor = j;
                 setMod.SetWheels();

@@ -15,14 +15,14 @@ public class YapistirmaMenu : MonoBehaviour
         for (int x = 0; x < transform.childCount; x++)
         {
             Yapistirmalar[x] = transform.GetChild(x).gameObject;
-            var Button = Yapistirmalar[x].GetComponent<Button>();
+            var button = Yapistirmalar[x].GetComponent<Button>();
             // The name stores the child index that the click handler parses back.
-            Button.gameObject.name = x.ToString();
-            Button.onClick.RemoveAllListeners();
-            Button.onClick.AddListener(delegate
+            button.gameObject.name = x.ToString();
+            button.onClick.RemoveAllListeners();
+            button.onClick.AddListener(delegate
             {
                 // The index must be within Enableds.
-                int index = int.Parse(Button.gameObject.name);
+                int index = int.Parse(button.gameObject.name);
                 Enableds.ToList().ForEach(delegate (GameObject t) { t.SetActive(false); });
                 Enableds[index].SetActive(true);
                 PlayerPrefs.SetInt("Yapistirma", index);
