@@ -12,7 +12,7 @@ public class ApplicationManager : MonoBehaviour {
     public static void LoadLevel(string level)
     {
         // These scene names get the regular loading screen. Every other name gets the in-game one.
-        if (level=="Free" || level=="NameSelect" || level == "FirstOpen" || level == "MainMenu" || level == "ModifyMain")
+        if (level=="Free" || level=="NameSelect" || level == Levels.FirstOpen || level == Levels.Menu || level == Levels.Modify)
         {
             Instantiate(ManagerGame.Instance.GetLoadingObject);
         }

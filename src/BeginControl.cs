@@ -48,7 +48,7 @@ public class BeginControl : MonoBehaviour
 
     public void Basla()
     {
-        ApplicationManager.LoadLevel("MainMenu");
+        ApplicationManager.LoadLevel(Levels.Menu);
     }
 
     void Awake()
@@ -60,7 +60,7 @@ public class BeginControl : MonoBehaviour
         if (PlayerOncekiDurum != 1)
         {
             // Leaves before the listeners are attached.
-            ApplicationManager.LoadLevel("MainMenu");
+            ApplicationManager.LoadLevel(Levels.Menu);
             return;
         }
 

@@ -20,7 +20,7 @@ public class LevelController : MonoBehaviour {
             LoadLevelString = "Park"+SelectedLevel;
             ApplicationManager.LoadLevel(Levels.Modify);
         });
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < ParkFinishing.MaxLevel; i++)
         {
             if (PlayerPrefs.HasKey("Park" + (i + 1)))
             {

@@ -8,7 +8,7 @@ public class MenuModify : MonoBehaviour
 
 	public void ReturnTheMenu()
 	{
-		ApplicationManager.LoadLevel("MainMenu");
+		ApplicationManager.LoadLevel(Levels.Menu);
 	}
 
 	private string beginGame;

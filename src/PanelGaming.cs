@@ -22,7 +22,7 @@ public class PanelGaming : MonoBehaviour {
 	void Awake () {
 		// Listeners are added once; OnEnable only refreshes the bought state.
 		Modfy.onClick.AddListener(() => {
-			ApplicationManager.LoadLevel ("ModifyMain");
+			ApplicationManager.LoadLevel (Levels.Modify);
 		});
 		BackButton.onClick.AddListener(() => {
 			BackPanel.SetActive(true);
