@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class RadioManager : MonoBehaviour {
 
-    public static RadioManager RadioIsFulled;
+    public static RadioManager Instance;
 
     public GameObject RadioList;
 
@@ -19,7 +19,7 @@ public class RadioManager : MonoBehaviour {
     public Radio Radio;
     public static GameObject AudioObject;
 
-    RectTransform rect1 ;
+    RectTransform showTheListRect ;
     AudioSource source;
     void Update()
     {
@@ -39,12 +39,12 @@ public class RadioManager : MonoBehaviour {
 
     public void ReverseList()
     {
-        rect1 = GameObject.Find("ShowTheList").transform.GetChild(1).GetComponent<RectTransform>();
+        showTheListRect = GameObject.Find("ShowTheList").transform.GetChild(1).GetComponent<RectTransform>();
         RadioList.SetActive(!RadioList.activeSelf);
         // RadioList needs at least Radio.Count child rows. Each row's name holds its index.
         if (RadioList.activeSelf)
         {
-            rect1.transform.localEulerAngles = new Vector3(0, 0);
+            showTheListRect.transform.localEulerAngles = new Vector3(0, 0);
             for (int i = 0; i < Radio.Count; i++)
             {
                 RadioList.transform.GetChild(i).GetChild(0).GetComponent<Text>().text = Radio[i].Name;
@@ -53,7 +53,7 @@ public class RadioManager : MonoBehaviour {
         }
         else
         {
-            rect1.transform.localEulerAngles = new Vector3(150, 0);
+            showTheListRect.transform.localEulerAngles = new Vector3(150, 0);
 
         }
     }
@@ -74,13 +74,13 @@ public class RadioManager : MonoBehaviour {
         {
             for (int i = 0; i < Radios.Length; i++)
             {
-                if (RadioIsFulled != Radios[i].GetComponent<RadioManager>())
+                if (Instance != Radios[i].GetComponent<RadioManager>())
                     Destroy(Radios[i]);
             }
         }
         else
         {
-            RadioIsFulled = this;
+            Instance = this;
         }
     }
 

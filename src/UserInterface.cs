@@ -158,7 +158,7 @@ public static class UserInterface
 
     public static event UserInfoHandler OnQualityChanged, OnControllerChanged,
                                         OnMusicVolumeChanged, OnSoundVolumeChanged,
-                                        MoneyChanged, UserInfoHandler;
+                                        MoneyChanged, OnCarColorChanged;
 
 
     public static float MusicVolume
@@ -273,8 +273,8 @@ public static class UserInterface
         set
         {
             PlayerPrefs.SetInt("CarColor", value);
-            if (UserInfoHandler != null)
-                UserInfoHandler();
+            if (OnCarColorChanged != null)
+                OnCarColorChanged();
         }
     }
 
